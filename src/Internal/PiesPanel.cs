@@ -14,7 +14,7 @@ namespace DevExpress.DashboardXpf.Internal
         {
             // Assumes ViewModel is an IPieItemViewModel.
             IPieItemViewModel viewModel = ViewModel as IPieItemViewModel;
-            constraint = viewModel.HasLabels ? this.defaultSizeWithoutLabel : this.defaultSizeWithLabel;
+            constraint = viewModel.HasLabels ? this.defaultSizeWithLabel : this.defaultSizeWithoutLabel;
             child.Measure(constraint);
         }
     }
