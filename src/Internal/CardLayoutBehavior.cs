@@ -166,11 +166,11 @@ namespace DevExpress.DashboardXpf.Internal {
 		protected virtual void LayoutChanged(object oldValue, object newValue) { }
 		/// <summary>
 		/// The base call must come first so that AssociatedObject, and with it Grid, is set before
-		/// the DataContext is reached.
+		/// the DataContext is reached. A DataContext that is not yet an ICardLayoutData is skipped.
 		/// </summary>
 		protected override void OnAttached() {
 			base.OnAttached();
-			(Grid.DataContext as ICardLayoutData).OnAttached(this);
+			(Grid.DataContext as ICardLayoutData)?.OnAttached(this);
 		}
 	}
 }

@@ -88,6 +88,8 @@ namespace DevExpress.DashboardXpf.Internal
             {
                 return Rect.Empty;
             }
+            // The target rect is given in the visual's own coordinates; this puts it in the panel's.
+            rectangle = visual.TransformToAncestor(this).TransformBounds(rectangle);
             Rect rect = new Rect(this.HorizontalOffset, this.VerticalOffset, this.ViewportWidth, this.ViewportHeight);
             // Moves the target rect into virtual coordinates, matching the viewport rect.
             rectangle.X += rect.X;
@@ -245,9 +247,9 @@ namespace DevExpress.DashboardXpf.Internal
             }
             // Removes containers not visited in this pass, so only visible items keep containers.
             this.CleanUpItems();
-            // The panel takes all the space it is offered. Its content size is reported through
-            // the scroll extent.
-            return constraint;
+            // The panel takes all the space it is offered, and its extent along an unbounded side.
+            // Its content size is reported through the scroll extent.
+            return new Size(double.IsInfinity(constraint.Width) ? this.ExtentWidth : constraint.Width, double.IsInfinity(constraint.Height) ? this.ExtentHeight : constraint.Height);
         }
 
         protected override void OnClearChildren()
@@ -258,9 +260,9 @@ namespace DevExpress.DashboardXpf.Internal
         protected override void OnItemsChanged(object sender, ItemsChangedEventArgs args)
         {
             base.OnItemsChanged(sender, args);
-            // Only a Reset clears the cached count and cell size. Other collection changes keep
-            // the cached ItemsCount.
-            if (args.Action == NotifyCollectionChangedAction.Reset)
+            // A Reset, Add or Remove clears the cached count and cell size, so the next measure
+            // updates the Arranger with the new count. Replace and Move keep the cached ItemsCount.
+            if (args.Action == NotifyCollectionChangedAction.Reset || args.Action == NotifyCollectionChangedAction.Add || args.Action == NotifyCollectionChangedAction.Remove)
             {
                 this.ResetCaches();
             }

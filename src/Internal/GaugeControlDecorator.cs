@@ -49,9 +49,9 @@ namespace DevExpress.DashboardXpf.Internal {
 					width = 120;
 					break;
 			}
-			// A constraint smaller than the reserved amount gives a negative width or height,
-			// which Size rejects with an exception.
-			constraint = new Size(constraint.Width - width, constraint.Height - height);
+			// A constraint smaller than the reserved amount is clamped to zero, since Size rejects
+			// a negative width or height.
+			constraint = new Size(System.Math.Max(0, constraint.Width - width), System.Math.Max(0, constraint.Height - height));
 			return base.MeasureOverride(constraint);
 		}
 	}
