@@ -41,7 +41,6 @@ namespace DevExpress.DashboardXpf.Internal
                 UIElement child = internalChildren[i];
                 if (child != null)
                 {
-                    IItemContainerGenerator generator = base.ItemContainerGenerator;
                     // Looks up the index through the owning ItemsControl, because the Arranger
                     // positions cards by item index.
                     int index = ItemsControl.GetItemsOwner(this).ItemContainerGenerator.IndexFromContainer(child);
@@ -49,7 +48,7 @@ namespace DevExpress.DashboardXpf.Internal
                     // Card bounds are in virtual coordinates. Subtracting the offsets puts them in
                     // viewport space; a card at Left 300 with HorizontalOffset 100 is placed at X
                     // 200.
-                    child.Arrange(new Rect((double) (rectangle.Left - this.HorizontalOffset), (double) (rectangle.Top - this.VerticalOffset), (double) rectangle.Width, (double) rectangle.Height));
+                    child.Arrange(new Rect(rectangle.Left - this.HorizontalOffset, rectangle.Top - this.VerticalOffset, rectangle.Width, rectangle.Height));
                     (child as FrameworkElement).MaxWidth = rectangle.Width;
                 }
             }
@@ -58,22 +57,22 @@ namespace DevExpress.DashboardXpf.Internal
 
         public void LineDown()
         {
-            SetVerticalOffset(VerticalOffset + 16.0);
+            SetVerticalOffset(VerticalOffset + _scrollLineDelta);
         }
 
         public void LineLeft()
         {
-            SetHorizontalOffset(this.HorizontalOffset - 16.0);
+            SetHorizontalOffset(this.HorizontalOffset - _scrollLineDelta);
         }
 
         public void LineRight()
         {
-            SetHorizontalOffset(this.HorizontalOffset + 16.0);
+            SetHorizontalOffset(this.HorizontalOffset + _scrollLineDelta);
         }
 
         public void LineUp()
         {
-            SetVerticalOffset(this.VerticalOffset - 16.0);
+            SetVerticalOffset(this.VerticalOffset - _scrollLineDelta);
         }
 
         private void LinkContainerToItem(DependencyObject container, object item)
@@ -90,40 +89,40 @@ namespace DevExpress.DashboardXpf.Internal
             }
             // The target rect is given in the visual's own coordinates; this puts it in the panel's.
             rectangle = visual.TransformToAncestor(this).TransformBounds(rectangle);
-            Rect rect = new Rect(this.HorizontalOffset, this.VerticalOffset, this.ViewportWidth, this.ViewportHeight);
-            // Moves the target rect into virtual coordinates, matching the viewport rect.
-            rectangle.X += rect.X;
-            rectangle.Y += rect.Y;
-            rect.X = ComputeScrollOffset(rect.Left, rect.Right, rectangle.Left, rectangle.Right);
-            rect.Y = ComputeScrollOffset(rect.Top, rect.Bottom, rectangle.Top, rectangle.Bottom);
-            SetHorizontalOffset(rect.X);
-            SetVerticalOffset(rect.Y);
+            Rect viewport = new Rect(this.HorizontalOffset, this.VerticalOffset, this.ViewportWidth, this.ViewportHeight);
+            // Moves the target rect into virtual coordinates, matching the viewport.
+            rectangle.X += viewport.X;
+            rectangle.Y += viewport.Y;
+            viewport.X = ComputeScrollOffset(viewport.Left, viewport.Right, rectangle.Left, rectangle.Right);
+            viewport.Y = ComputeScrollOffset(viewport.Top, viewport.Bottom, rectangle.Top, rectangle.Bottom);
+            SetHorizontalOffset(viewport.X);
+            SetVerticalOffset(viewport.Y);
             // Returns the part of the target still visible after scrolling, in viewport
             // coordinates.
-            rectangle.Intersect(rect);
-            rectangle.X -= rect.X;
-            rectangle.Y -= rect.Y;
+            rectangle.Intersect(viewport);
+            rectangle.X -= viewport.X;
+            rectangle.Y -= viewport.Y;
             return rectangle;
         }
 
         public void MouseWheelDown()
         {
-            SetVerticalOffset(VerticalOffset + 48.0);
+            SetVerticalOffset(VerticalOffset + _mouseWheelDelta);
         }
 
         public void MouseWheelLeft()
         {
-            SetHorizontalOffset(this.HorizontalOffset - 48.0);
+            SetHorizontalOffset(this.HorizontalOffset - _mouseWheelDelta);
         }
 
         public void MouseWheelRight()
         {
-            SetHorizontalOffset(this.HorizontalOffset + 48.0);
+            SetHorizontalOffset(this.HorizontalOffset + _mouseWheelDelta);
         }
 
         public void MouseWheelUp()
         {
-            SetVerticalOffset(this.VerticalOffset - 48.0);
+            SetVerticalOffset(this.VerticalOffset - _mouseWheelDelta);
         }
 
         /// <summary>
@@ -144,24 +143,24 @@ namespace DevExpress.DashboardXpf.Internal
             System.Drawing.Size size = new System.Drawing.Size();
             this.visibleIndices = new List<int>();
             UIElementCollection internalChildren = InternalChildren;
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool pastRightEdge = false;
+            bool pastBottomEdge = false;
+            bool noMoreItems = false;
             // Until a cell size is known, the extent cannot be computed, so scroll data is set
             // only after the first child is measured.
             if (this.cellSizeCalculated)
             {
                 size = this.ViewModel.Arranger.GetVirtualSize(new System.Drawing.Size((int) constraint.Width, (int) constraint.Height));
-                VerifyScrollData(constraint, new Size((double) size.Width, (double) size.Height));
+                VerifyScrollData(constraint, new Size(size.Width, size.Height));
             }
-            int val = (int) VerticalOffset;
+            int verticalOffset = (int) VerticalOffset;
             int horizontalOffset = (int) HorizontalOffset;
             // Walks the visible area cell by cell: across until a card starts past the right edge,
             // then down a row; or down until past the bottom, then across a column.
-            while ((val <= (VerticalOffset + constraint.Height)) && ((horizontalOffset <= (HorizontalOffset + constraint.Width)) && (this.ItemsCount > 0)))
+            while ((verticalOffset <= (VerticalOffset + constraint.Height)) && ((horizontalOffset <= (HorizontalOffset + constraint.Width)) && (this.ItemsCount > 0)))
             {
                 int lastIndex = this.ItemsCount - 1;
-                int firstVisibleIndex = this.GetFirstVisibleIndex(horizontalOffset, val);
+                int firstVisibleIndex = this.GetFirstVisibleIndex(horizontalOffset, verticalOffset);
                 // A repeated start index means no new cells were found, which ends the walk.
                 if (this.visibleIndices.Contains(firstVisibleIndex) || (this.ItemsCount <= firstVisibleIndex))
                 {
@@ -170,12 +169,12 @@ namespace DevExpress.DashboardXpf.Internal
                 IItemContainerGenerator generator = base.ItemContainerGenerator;
                 GeneratorPosition startPos = generator.GeneratorPositionFromIndex(firstVisibleIndex);
                 int itemIndex = 0;
-                if (flag3)
+                if (noMoreItems)
                 {
                     break;
                 }
                 // The overflow flags are reset for each run of generated containers.
-                flag2 = flag = false;
+                pastBottomEdge = pastRightEdge = false;
                 // allowStartAtRealizedItem is true, so containers already realized are reused
                 // rather than created again.
                 using (IDisposable disposable = generator.StartAt(startPos, GeneratorDirection.Forward, true))
@@ -187,26 +186,26 @@ namespace DevExpress.DashboardXpf.Internal
                             d.Rectangle cardRect = this.ViewModel.Arranger.CalcCardBounds(firstVisibleIndex + itemIndex);
                             if ((HorizontalOffset + constraint.Width) < cardRect.Left)
                             {
-                                flag = true;
+                                pastRightEdge = true;
                             }
                             if ((VerticalOffset + constraint.Height) < cardRect.Top)
                             {
-                                flag2 = true;
+                                pastBottomEdge = true;
                             }
-                            if (flag)
+                            if (pastRightEdge)
                             {
                                 // Past the right edge: go back to the left offset and move down
                                 // one cell height.
                                 horizontalOffset = (int) HorizontalOffset;
-                                val += this.ViewModel.Arranger.ItemSize.Height;
+                                verticalOffset += this.ViewModel.Arranger.ItemSize.Height;
                                 break;
                             }
-                            if (flag2)
+                            if (pastBottomEdge)
                             {
                                 // Past the bottom: go back to the top offset and move right one
                                 // cell width.
                                 horizontalOffset += this.ViewModel.Arranger.ItemSize.Width;
-                                val = (int) VerticalOffset;
+                                verticalOffset = (int) VerticalOffset;
                                 break;
                             }
                         }
@@ -217,7 +216,7 @@ namespace DevExpress.DashboardXpf.Internal
                         // walk stops as well.
                         if (element == null)
                         {
-                            flag3 = true;
+                            noMoreItems = true;
                             break;
                         }
                         if (newlyRealized)
@@ -230,17 +229,17 @@ namespace DevExpress.DashboardXpf.Internal
                         }
                         if (this.ItemsCount <= (firstVisibleIndex + itemIndex++))
                         {
-                            flag3 = true;
+                            noMoreItems = true;
                             break;
                         }
                         // The first measured container sets the cell size for every card. This
-                        // stays until an items reset clears cellSizeCalculated.
+                        // stays until a Reset, Add or Remove clears cellSizeCalculated.
                         if (!this.cellSizeCalculated)
                         {
                             this.cellSizeCalculated = true;
                             this.ViewModel.Update(new System.Drawing.Size((int) element.DesiredSize.Width, (int) element.DesiredSize.Height), this.ItemsCount);
                             size = this.ViewModel.Arranger.GetVirtualSize(new System.Drawing.Size((int) constraint.Width, (int) constraint.Height));
-                            VerifyScrollData(constraint, new Size((double) size.Width, (double) size.Height));
+                            VerifyScrollData(constraint, new Size(size.Width, size.Height));
                         }
                     }
                 }
@@ -384,16 +383,16 @@ namespace DevExpress.DashboardXpf.Internal
         /// </summary>
         private static double ComputeScrollOffset(double topView, double bottomView, double topChild, double bottomChild)
         {
-            bool flag = topChild < topView && bottomChild < bottomView;
-            bool flag2 = bottomChild > bottomView && topChild > topView;
-            bool flag3 = bottomChild - topChild > bottomView - topView;
-            if (!flag && !flag2)
+            bool startsBeforeView = topChild < topView && bottomChild < bottomView;
+            bool endsAfterView = bottomChild > bottomView && topChild > topView;
+            bool largerThanView = bottomChild - topChild > bottomView - topView;
+            if (!startsBeforeView && !endsAfterView)
             {
                 // A child already inside the view, or one covering it on both sides, leaves the
                 // offset as it is.
                 return topView;
             }
-            if ((flag && !flag3) || (flag2 && flag3))
+            if ((startsBeforeView && !largerThanView) || (endsAfterView && largerThanView))
             {
                 return topChild;
             }
@@ -462,7 +461,8 @@ namespace DevExpress.DashboardXpf.Internal
         }
 
         /// <summary>
-        /// Cached until an items Reset. A missing owner or ItemsSource counts as 0.
+        /// Cached until the items are reset, added or removed. A missing owner or ItemsSource counts
+        /// as 0.
         /// </summary>
         public int ItemsCount
         {
@@ -470,7 +470,7 @@ namespace DevExpress.DashboardXpf.Internal
             {
                 if (!this.itemsCount.HasValue)
                 {
-                    this.itemsCount = new int?(this.GetItemsCount());
+                    this.itemsCount = this.GetItemsCount();
                 }
                 return this.itemsCount.Value;
             }
