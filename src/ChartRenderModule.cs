@@ -92,13 +92,13 @@ namespace DevExpress.DashboardXpf {
 
 		protected override void OnAttached() {
 			base.OnAttached();
-			AssociatedObject.Initialized += AssociatedObject_Loaded;
+			AssociatedObject.Initialized += AssociatedObject_Initialized;
 		}
 		protected override void OnDetaching() {
-			AssociatedObject.Initialized -= AssociatedObject_Loaded;
+			AssociatedObject.Initialized -= AssociatedObject_Initialized;
 			base.OnDetaching();
 		}
-		void AssociatedObject_Loaded(object sender, EventArgs e) {
+		void AssociatedObject_Initialized(object sender, EventArgs e) {
 			// The diagram must be set before the next lines, which read AssociatedObject.Diagram
 			// and would fail if it stayed null.
 			AssociatedObject.SetCurrentValueIfDefault(ChartControl.DiagramProperty, TemplateHelper.LoadFromTemplate<Diagram>(DiagramTemplate));
@@ -107,7 +107,7 @@ namespace DevExpress.DashboardXpf {
 			AssociatedObject.Diagram.SetCurrentValueIfDefault(XYDiagram2D.DefaultPaneProperty, TemplateHelper.LoadFromTemplate<Pane>(DiagramDefaultPaneTemplate));
 			AssociatedObject.Diagram.SetCurrentValueIfDefault(XYDiagram2D.AxisYProperty, TemplateHelper.LoadFromTemplate<AxisY2D>(DiagramAxisYTemplate));
 			AssociatedObject.Diagram.SetCurrentValueIfDefault(XYDiagram2D.AxisXProperty, TemplateHelper.LoadFromTemplate<AxisX2D>(AxisXTemplate));
-			((AssociatedObject.Diagram as XYDiagram2D)).Do(x => {
+			(AssociatedObject.Diagram as XYDiagram2D).Do(x => {
 				// The style is always applied, even when AxisXStyle is null, unlike the parts
 				// below, which are filled only while still at their default.
 				x.AxisX.SetCurrentValue(FrameworkElement.StyleProperty, AxisXStyle);

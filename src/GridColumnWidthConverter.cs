@@ -15,10 +15,10 @@ namespace DevExpress.DashboardXpf {
 			// default GridColumnWidth instead of throwing.
 			if(values != null && values.Length > 1 && values[0] is double && values[1] is double) {
 				double contentWidth = (double)values[0];
-				double dwCurrentWidth = (double)values[1];
+				double currentWidth = (double)values[1];
 				// Exact zero is the only trigger, so with content 0 and current 120 the result is
 				// 120 px, while content 85 gives 85 px whatever the current width is.
-				double newWidth = contentWidth == 0 ? dwCurrentWidth : contentWidth;
+				double newWidth = contentWidth == 0 ? currentWidth : contentWidth;
 				return new GridColumnWidth(newWidth, GridColumnUnitType.Pixel);
 			}
 			return default(GridColumnWidth);

@@ -34,9 +34,8 @@ namespace DevExpress.DashboardXpf {
 		}
 		protected override void OnAttached() {
 			base.OnAttached();
-			// The handler is hooked to Initialized even though its name says Loaded; the view is
-			// set once, at initialization.
-			AssociatedObject.Initialized += AssociatedObject_Loaded;
+			// The view is set once, at initialization.
+			AssociatedObject.Initialized += AssociatedObject_Initialized;
 			AssociatedObject.Columns.CollectionChanged += Columns_CollectionChanged;
 		}
 		void Columns_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {
@@ -54,11 +53,11 @@ namespace DevExpress.DashboardXpf {
 		/// reference back to this behavior.
 		/// </summary>
 		protected override void OnDetaching() {
-			AssociatedObject.Initialized -= AssociatedObject_Loaded;
+			AssociatedObject.Initialized -= AssociatedObject_Initialized;
 			AssociatedObject.Columns.CollectionChanged -= Columns_CollectionChanged;
 			base.OnDetaching();
 		}
-		void AssociatedObject_Loaded(object sender, EventArgs e) {
+		void AssociatedObject_Initialized(object sender, EventArgs e) {
 			// SetCurrentValue leaves any binding on View in place rather than replacing it with a
 			// local value.
 			AssociatedObject.SetCurrentValue(GridControl.ViewProperty, TemplateHelper.LoadFromTemplate<DataViewBase>(GridViewTemplate));
