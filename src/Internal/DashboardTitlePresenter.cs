@@ -38,16 +38,16 @@ namespace DevExpress.DashboardXpf.Internal
             });
             registrator = registrator.Register<BindableBase>(x => x.TitleViewModel, out TitleViewModelProperty, null, delegate (DashboardTitlePresenter d, BindableBase oldValue, BindableBase newValue) {
                 d.OnTitleViewModelChanged(oldValue, newValue);
-            }, new FrameworkPropertyMetadataOptions?());
-            registrator = registrator.Register<double>(x => x.TitleFontSize, out TitleFontSizeProperty, 12.0, new FrameworkPropertyMetadataOptions?());
-            registrator = registrator.Register<double>(x => x.SubtitleFontSize, out SubtitleFontSizeProperty, 12.0, new FrameworkPropertyMetadataOptions?());
+            });
+            registrator = registrator.Register<double>(x => x.TitleFontSize, out TitleFontSizeProperty, 12.0);
+            registrator = registrator.Register<double>(x => x.SubtitleFontSize, out SubtitleFontSizeProperty, 12.0);
             // ActualContent is read-only and is only ever produced by coercion, never set
             // directly.
             registrator.RegisterReadOnly<object>(x => x.ActualContent, out ActualContentPropertyKey, out ActualContentProperty, null, delegate (DashboardTitlePresenter d, object oldValue, object newValue) {
                 d.OnActualContentChanged(oldValue, newValue);
             }, delegate (DashboardTitlePresenter d, object value) {
                 return d.CoerceActualContent(value);
-            }, new FrameworkPropertyMetadataOptions?());
+            });
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace DevExpress.DashboardXpf.Internal
         /// </summary>
         protected virtual object CoerceActualContent(object value)
         {
-            return (this.TitleViewModel ?? this.emptyTitle);
+            return this.TitleViewModel ?? this.emptyTitle;
         }
 
         protected virtual void OnActualContentChanged(object oldValue, object newValue)
@@ -77,10 +77,10 @@ namespace DevExpress.DashboardXpf.Internal
         protected virtual void OnTitleViewModelChanged(BindableBase oldValue, BindableBase newValue)
         {
             MayBe.Do<BindableBase>(newValue, delegate (BindableBase x) {
-                x.PropertyChanged += new PropertyChangedEventHandler(this.OnTitleViewModelPropertyChanged);
+                x.PropertyChanged += this.OnTitleViewModelPropertyChanged;
             });
             MayBe.Do<BindableBase>(oldValue, delegate (BindableBase x) {
-                x.PropertyChanged -= new PropertyChangedEventHandler(this.OnTitleViewModelPropertyChanged);
+                x.PropertyChanged -= this.OnTitleViewModelPropertyChanged;
             });
             // Re-coerces so ActualContent follows the new title, or the placeholder when the new
             // title is null.
